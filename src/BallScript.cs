@@ -16,6 +16,8 @@ public class BallScript : MonoBehaviour
 	
 	private Vector3 prevPos;
 	
+	internal int old_number;
+	
 	private void Start()
 	{
 		mSC = MainScript.sInstance;

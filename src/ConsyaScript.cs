@@ -36,6 +36,17 @@ public class ConsyaScript : MonoBehaviour
     }
 
     #region Unity Functions & void start
+    void Start()
+    {
+        Init();
+    }
+
+    void Update()
+    {
+        CheckToggleKey();
+        UpdateConsole();
+    }
+
     void Init()
     {
         instance = this;
@@ -58,6 +69,11 @@ public class ConsyaScript : MonoBehaviour
                 consoleDebugDataField = inp;
             }
         }
+
+        consoleInputCmdField.onValueChanged.AddListener(OnConsoleValueChanged);
+        var submit = new EventTrigger.Entry { eventID = EventTriggerType.Submit };
+        submit.callback.AddListener(OnConsoleSubmit);
+        consoleInputCmdField.gameObject.AddComponent<EventTrigger>().triggers.Add(submit);
     }
     #endregion
 

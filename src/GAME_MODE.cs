@@ -7,5 +7,6 @@ public enum GAME_MODE
 	NINE_BALL = 1,
 	SNOOKER = 2,
 	UK_EIGHT_BALL = 3,
-	CARROM = 4
+	CARROM = 4,
+	Total
 }

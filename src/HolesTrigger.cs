@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -17,5 +18,25 @@ public class HolesTrigger : MonoBehaviour
 
 	private void OnTriggerEnter(Collider c)
 	{
+		int ballNum = Array.IndexOf(mSC.nameBalls, c.name);
+		if (onlyForSound || ballNum < 0)
+		{
+			return;
+		}
+		if (mSC.modeType == MODE_TYPE.TIME_TRIAL)
+		{
+			if (mSC.gameMode == GAME_MODE.CARROM)
+			{
+				TimeTrialHwe.instance.OnEnterHolesTriggerCarrom(ballNum);
+			}
+			else
+			{
+				TimeTrialHwe.instance.OnEnterHolesTrigger(ballNum);
+			}
+		}
+		else if (mSC.modeType == MODE_TYPE.MATRIX)
+		{
+			MatrixHwe.instance.OnEnterHolesTrigger(ballNum);
+		}
 	}
 }

@@ -79,6 +79,7 @@ public partial class MainScript : MonoBehaviour
     RateGameMsg,
     Loading,
     Console,
+    Total,
     /// <summary>
     /// Null serves as the no-screen entry in the screen list.
     /// </summary>

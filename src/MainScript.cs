@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
@@ -13,6 +14,18 @@ public partial class MainScript : MonoBehaviour
 	private const string firstMessage = "Oh, so you want to decompile the game? Because you don't have the skill or capability for developing a game? Shame on you. Go ahead, then have a good sleep of disgrace at night knowing that you're earning money from someone else's hard work, you are a stigma on the human race. Go to hell.";
 	
 	private static MainScript bd;
+
+	public static MainScript sInstance
+	{
+		get
+		{
+			return bd;
+		}
+		private set
+		{
+			bd = value;
+		}
+	}
 
 	public const string MSN = "MainScriptObj";
 
@@ -369,7 +382,7 @@ public partial class MainScript : MonoBehaviour
 	private Transform camParentObjNextAITransform, camParentObjAITransform, camParentObjCustomizeTransform;
 	private BlurOptimized camBlurComp;
 
-	private CAMERA_MODE cameraMode = CAMERA_MODE.MainMenu;
+	private CAMERA_MODE cameraMode = CAMERA_MODE.MAIN_MENU;
 	private CAMERA_MODE cameraPrevMode;
 
 	/// <summary>
@@ -518,14 +531,14 @@ public partial class MainScript : MonoBehaviour
 	private BALLS[] ballsAssignment = new BALLS[2];
 
 	/// <summary>
-	/// Sized by Parda.Total, so there is one slot per screen value and Parda.None cannot be used as
+	/// Sized by Parda.Total, so there is one slot per screen value and Parda.Null cannot be used as
 	/// an index.
 	/// </summary>
 	private GameObject[] screensObjArray = new GameObject[(int)Parda.Total];
 	/// <summary>
-	/// Parda.None marks that no screen is recorded.
+	/// Parda.Null marks that no screen is recorded.
 	/// </summary>
-	private Parda curScreen = Parda.Menu, prevScreen = Parda.None, screenToGoAfterMenuAnim = Parda.None;
+	private Parda curScreen = Parda.MainMenu, prevScreen = Parda.Null, screenToGoAfterMenuAnim = Parda.Null;
 
 	public static bool bAnimateGui;
 	public static float btnAnimValue;
@@ -795,4 +808,218 @@ public partial class MainScript : MonoBehaviour
 	private bool levelLoadingDone;
 
 	private GameObject firstLoadingParentObj;
+
+	public AudioSource pocket_SP, strikePlayerBall_SP, inType;
+	public AudioSource[] uiAS;
+	public AudioClip pocket_SC, type_BOT, type_HIT, ballGoInSound, ballGoInSoundOrange, noBallGo, con_LOS;
+	public AudioClip[] strikePlayerBalls;
+	public GameObject trail, getPoint_particle, getPoint_UI, gameTitle, clockObject, cueBallGO, goalBanner;
+	public Rigidbody rB, cueRB;
+	public float holesUpPointEnterRise;
+	public int nPlayers;
+	public BallScript[] box1;
+	public TableRotateOrDimen tween;
+	public MainGUI mGUI;
+	/// <summary>
+	/// Indexed by ball number, 0 being the cue ball.
+	/// </summary>
+	public string[] nameBalls;
+
+	internal bool bondingBreaking, isPlaying, trailOn, innerCueMarkerDisabled, isStuckToBall, predatorAndBigBall;
+	internal bool whiteScored, hasBreakBroken, blackCHit, hbptF, isTableRotating, settingUp, testing, bIsOnline, bBallsMoving;
+	internal bool bShotOver = true;
+	internal int playerScored, qbi, currentLevel, hitted_ball_no, old_end_ball_no;
+	internal float firstTwoTimer;
+	internal bool[] hitsAfterBigger = new bool[3], bigTokenEarned;
+	internal int[] points;
+	/// <summary>
+	/// The name of a ball that does not count, null for none.
+	/// </summary>
+	internal string ballKostChino;
+
+	internal static int gameCondition, score, level, coinBalance, bounceLoCo, end_ball_no;
+	internal static bool pauseOn, whiteBallScored, goAhead;
+	internal static bool soundOn = true;
+	internal static Predator predator = new Predator();
+	/// <summary>
+	/// The tray slots that potted balls are racked on, one ball apart.
+	/// </summary>
+	internal static Vector3[] pocketPositions = Enumerable.Range(0, 16).Select(i => new Vector3(i * 0.6f - 4.5f, -1f, 9f)).ToArray();
+
+	private const float AFTER_POT_DELAY = 1f, TWEEN_TIME = 0.3f, BIG_BALL_RISE = 1f, CUSHION_DROOP = 0.05f;
+
+	/// <summary>
+	/// The rival that is passed between players; ball is the player holding it.
+	/// </summary>
+	internal class Predator
+	{
+		public int ball;
+		internal int adjustStep;
+
+		public void incAdjust()
+		{
+			adjustStep++;
+		}
+	}
+
+	private void Awake()
+	{
+		sInstance = this;
+		points = new int[nPlayers];
+		bigTokenEarned = new bool[nPlayers];
+		new TimeTrialHwe(this);
+		new MatrixHwe(this);
+	}
+
+	private void Update()
+	{
+		if (modeType == MODE_TYPE.TIME_TRIAL)
+		{
+			TimeTrialHwe.instance.TimeTrialUpdate();
+		}
+		else if (modeType == MODE_TYPE.MATRIX)
+		{
+			MatrixHwe.instance.MatrixModeUpdate();
+		}
+	}
+
+	/// <summary>
+	/// True when g ends a ball's run; a ball of box1 becomes the hit ball.
+	/// </summary>
+	internal bool susH(GameObject g)
+	{
+		int ballNo = Array.FindIndex(box1, b => b.gameObject == g);
+		if (ballNo >= 0)
+		{
+			hitted_ball_no = ballNo;
+		}
+		return g.tag == "Holes" || g.tag == "Floor";
+	}
+
+	internal void AddPoint()
+	{
+		points[qbi]++;
+	}
+
+	internal void LostGame()
+	{
+		bGameComplete = true;
+		isPlaying = false;
+	}
+
+	internal int BallInHandState()
+	{
+		return bBallInHand ? 1 : 0;
+	}
+
+	internal static void TurnOffRendOrCol()
+	{
+		bd.ShowCue(false);
+	}
+
+	private void ShowCue(bool show)
+	{
+		cueRB.GetComponent<Renderer>().enabled = show;
+		cueRB.GetComponent<Collider>().enabled = show;
+	}
+
+	internal static void StopSounds()
+	{
+		foreach (AudioSource source in bd.uiAS)
+		{
+			source.Stop();
+		}
+		bd.inType.Stop();
+	}
+
+	internal IEnumerator RecycleBalls(GameObject ball, Vector3 pos, float delay, bool removeBall = false)
+	{
+		yield return new WaitForSeconds(delay);
+		if (removeBall)
+		{
+			ball.SetActive(false);
+			yield break;
+		}
+		ball.transform.position = pos;
+		ball.GetComponent<Rigidbody>().velocity = Vector3.zero;
+	}
+
+	private IEnumerator noBallMissed()
+	{
+		yield return new WaitForSeconds(AFTER_POT_DELAY);
+		getPoint_UI.SetActive(false);
+		ShowCue(true);
+	}
+
+	private IEnumerator TweenStart()
+	{
+		yield return new WaitForSeconds(AFTER_POT_DELAY);
+		gameTitle.transform.GetChild(0).gameObject.SetActive(false);
+		isPlaying = true;
+		ShowCue(true);
+	}
+
+	internal IEnumerator ShowGoal()
+	{
+		goalBanner.SetActive(true);
+		yield return new WaitForSeconds(1f);
+		goalBanner.SetActive(false);
+	}
+
+	internal IEnumerator AdvanceBigRush()
+	{
+		yield return new WaitForSeconds(AFTER_POT_DELAY);
+		bigTokenEarned[qbi] = false;
+		qbi = (qbi + 1) % nPlayers;
+	}
+
+	internal void incOneBallAgainNormal()
+	{
+		IncOneBallAgain(1f);
+	}
+
+	internal void incOneBallAgainBig()
+	{
+		IncOneBallAgain(2f);
+	}
+
+	private void IncOneBallAgain(float scale)
+	{
+		BallScript ball = box1.FirstOrDefault(b => !b.gameObject.activeSelf);
+		if (ball != null)
+		{
+			ball.transform.localScale *= scale;
+			ball.gameObject.SetActive(true);
+		}
+	}
+
+	internal IEnumerator TweenBigBallU(string dir)
+	{
+		Transform ball = rB.transform;
+		return TweenLocalPosition(ball, ball.localPosition + Vector3.up * (dir == "rise" ? BIG_BALL_RISE : -BIG_BALL_RISE));
+	}
+
+	internal void stayAtNextPosition()
+	{
+		rB.velocity = Vector3.zero;
+	}
+
+	internal IEnumerator TweenCushionDroop(GameObject cushion)
+	{
+		Transform t = cushion.transform;
+		Vector3 pos = t.localPosition;
+		yield return TweenLocalPosition(t, pos - Vector3.up * CUSHION_DROOP);
+		yield return TweenLocalPosition(t, pos);
+	}
+
+	private IEnumerator TweenLocalPosition(Transform t, Vector3 to)
+	{
+		Vector3 from = t.localPosition;
+		for (float time = 0f; time < TWEEN_TIME; time += Time.deltaTime)
+		{
+			t.localPosition = Vector3.Lerp(from, to, time / TWEEN_TIME);
+			yield return null;
+		}
+		t.localPosition = to;
+	}
 }

@@ -1,6 +1,7 @@
 /*
  * Holds matrix-mode state for lives and ball-number display. Of the game hooks, only the
- * ball-number toggle acts; the others do nothing.
+ * ball-number toggle acts: MatrixModeUpdate shows the ball numbers while it is set and hides them
+ * while it is not. The others do nothing.
  */
 using MKey;
 using UnityEngine;
@@ -13,6 +14,13 @@ public class MatrixHwe
     private MainScript mSC;
     internal int livesLeft { get; private set; }
     public static MatrixHwe instance { get; private set; }
+
+    internal MatrixHwe(MainScript mSC)
+    {
+        instance = this;
+        this.mSC = mSC;
+    }
+
     public void MatrixBallNumBtnPointer(bool v)
     {
         // The flag changes only when BallInHandState returns 0, the shot is over and no balls are
@@ -23,6 +31,7 @@ public class MatrixHwe
 
     public void MatrixModeUpdate()
     {
+        mSC.matrixBallNumsParent.SetActive(bShowMatrixBallUiNums);
     }
 
     internal void OnBallStand()

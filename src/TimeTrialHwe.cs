@@ -21,6 +21,12 @@ public class TimeTrialHwe
     private MainScript mSC;
     public static TimeTrialHwe instance { get; private set; }
 
+    internal TimeTrialHwe(MainScript mSC)
+    {
+        instance = this;
+        this.mSC = mSC;
+    }
+
     internal void TimeTrialUpdate()
     {
         // When online or not yet started, the multiplier panel is hidden instead.
