@@ -844,7 +844,7 @@ public partial class MainScript : MonoBehaviour
 	/// <summary>
 	/// The tray slots that potted balls are racked on, one ball apart.
 	/// </summary>
-	internal static Vector3[] pocketPositions = Enumerable.Range(0, 16).Select(i => new Vector3(i * 0.6f - 4.5f, -1f, 9f)).ToArray();
+	internal static Vector3[] pocketPositions = Enumerable.Range(0, 23).Select(i => new Vector3(i * 0.6f - 4.5f, -1f, 9f)).ToArray();
 
 	private const float AFTER_POT_DELAY = 1f, TWEEN_TIME = 0.3f, BIG_BALL_RISE = 1f, CUSHION_DROOP = 0.05f;
 

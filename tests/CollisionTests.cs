@@ -139,15 +139,16 @@ public class CollisionTests : SceneTest
     [Fact]
     public void RackedBallsJumpTraySlots()
     {
-        var slots = new int[5];
+        MainScript.level = 1;
+        var slots = new int[15];
         for (int i = 0; i < slots.Length; i++)
         {
             mSC.hitted_ball_no = i;
             Program.Hit(Ball(i), "Floor");
             slots[i] = Ball(i).old_number;
         }
-        Assert.Equal(new[] { 0, 9, 10, 14, 15 }, slots);
-        Assert.Equal(11, mSC.old_end_ball_no);
+        Assert.Equal(new[] { 0, 9, 10, 14, 15, 11, 12, 15, 16, 17, 18, 19, 20, 21, 22 }, slots);
+        Assert.Equal(23, mSC.old_end_ball_no);
     }
 
     [Fact]
