@@ -219,7 +219,7 @@ public class BallScript : MonoBehaviour
 								mSC.box1[mSC.hitted_ball_no].transform.localPosition = MainScript.pocketPositions[mSC.old_end_ball_no] + new Vector3(0f, 0.02f, 0f);
 								mSC.old_end_ball_no++;
 								// After each racked ball the next slot jumps to a fixed index;
-								// counts 4 and 8 onward keep the plain increment, e.g. after the
+								// counts 4 and 9 onward keep the plain increment, e.g. after the
 								// third ball the next slot is 14.
 								if (MainScript.end_ball_no == 1)
 								{
@@ -243,7 +243,11 @@ public class BallScript : MonoBehaviour
 								}
 								else if (MainScript.end_ball_no == 7)
 								{
-									mSC.old_end_ball_no = 15;
+									mSC.old_end_ball_no = 13;
+								}
+								else if (MainScript.end_ball_no == 8)
+								{
+									mSC.old_end_ball_no = 16;
 								}
 							}
 						}

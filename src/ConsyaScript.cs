@@ -21,7 +21,7 @@ public class ConsyaScript : MonoBehaviour
     int cnTCn;
 
     InputField consoleInputCmdField;
-    InputField consoleDebugDataField;
+    EditDataInAddress consoleDebugDataField;
     TouchScreenKeyboard consoleMobileKeyboard;
     #endregion
     string outputStr;
@@ -66,7 +66,7 @@ public class ConsyaScript : MonoBehaviour
                 consoleInputCmdField = inp;
             }
             else if(dt!=null) {
-                consoleDebugDataField = inp;
+                consoleDebugDataField = dt;
             }
         }
 

@@ -147,7 +147,7 @@ public class CollisionTests : SceneTest
             Program.Hit(Ball(i), "Floor");
             slots[i] = Ball(i).old_number;
         }
-        Assert.Equal(new[] { 0, 9, 10, 14, 15, 11, 12, 15, 16, 17, 18, 19, 20, 21, 22 }, slots);
+        Assert.Equal(new[] { 0, 9, 10, 14, 15, 11, 12, 13, 16, 17, 18, 19, 20, 21, 22 }, slots);
         Assert.Equal(23, mSC.old_end_ball_no);
     }
 
