@@ -44,14 +44,14 @@ public static class Program
         Console.WriteLine("-- the console: C, a typed command, the keyboard's echo, C");
         EngineHost.Press(KeyCode.C);
         Steps(1);
-        Console.WriteLine($"cheat on: {ConsyaScript.instance.bChotOn}");
+        Console.WriteLine($"cheat on: {ConsoleScript.instance.bCheatOn}");
         GameObject field = GameObject.Find("CmdField");
         field.GetComponent<InputField>().onValueChanged.Invoke("help");
         field.SendMessage("OnSubmit", new BaseEventData());
         field.SendMessage("OnSubmit", new BaseEventData());
         EngineHost.Press(KeyCode.C);
         Steps(1);
-        Console.WriteLine($"cheat on: {ConsyaScript.instance.bChotOn}");
+        Console.WriteLine($"cheat on: {ConsoleScript.instance.bCheatOn}");
 
         Console.WriteLine("-- the snake's head and the look-at target move for 5 s");
         Transform head = UnityEngine.Object.FindObjectOfType<SnakeHead>().transform;
@@ -152,7 +152,7 @@ public static class Program
         Transform console = Make("Console").transform;
         Make("CmdField", console).AddComponent<InputField>();
         Make("DebugData", console).AddComponent<EditDataInAddress>();
-        console.gameObject.AddComponent<ConsyaScript>();
+        console.gameObject.AddComponent<ConsoleScript>();
 
         GameObject segment = Make("Segment");
         segment.AddComponent<SnakeBody>();

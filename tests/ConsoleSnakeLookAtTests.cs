@@ -7,7 +7,7 @@ using Xunit;
 
 public class ConsoleTests : SceneTest
 {
-    private static ConsyaScript Console => ConsyaScript.instance;
+    private static ConsoleScript Console => ConsoleScript.instance;
     private static InputField CmdField => GameObject.Find("CmdField").GetComponent<InputField>();
     private static string Output => Field<string>(Console, "outputStr");
 
@@ -18,10 +18,10 @@ public class ConsoleTests : SceneTest
     {
         EngineHost.Press(KeyCode.C);
         Program.Steps(1);
-        Assert.True(Console.bChotOn);
+        Assert.True(Console.bCheatOn);
         EngineHost.Press(KeyCode.C);
         Program.Steps(1);
-        Assert.False(Console.bChotOn);
+        Assert.False(Console.bCheatOn);
         Assert.Equal("Cheat animal is Enabled\nCheat animal is Disabled\n", Output);
     }
 

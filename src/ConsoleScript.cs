@@ -9,16 +9,16 @@ using UnityEngine.UI;
 using EGU = EGUtils;
 using UnityEngine.SceneManagement;
 
-public class ConsyaScript : MonoBehaviour
+public class ConsoleScript : MonoBehaviour
 {
-    internal bool bChotOn; //press C to toggle
+    internal bool bCheatOn; //press C to toggle
 
     #region Mobile console handling
     /// <summary>
     /// Count of submits since the last value change or keyboard open; OnConsoleSubmit uses it to
     /// decide whether to run the command.
     /// </summary>
-    int cnTCn;
+    int submitCount;
 
     InputField consoleInputCmdField;
     EditDataInAddress consoleDebugDataField;
@@ -28,8 +28,8 @@ public class ConsyaScript : MonoBehaviour
 
     MainScript mSC;
 
-    static ConsyaScript currentInstance;
-    public static ConsyaScript instance
+    static ConsoleScript currentInstance;
+    public static ConsoleScript instance
     {
         get { return currentInstance; }
         private set { currentInstance = value; }
@@ -50,7 +50,7 @@ public class ConsyaScript : MonoBehaviour
     void Init()
     {
         instance = this;
-        bChotOn = false;
+        bCheatOn = false;
         consoleMobileKeyboard = null;
         outputStr = string.Empty;
         mSC = FindObjectOfType<MainScript>();
@@ -80,7 +80,7 @@ public class ConsyaScript : MonoBehaviour
     #region Calls & Interface with Console also mobile console handling (so it can decide to show stuff on screen rather than on some console in the Designer)
     internal void OnClickConsoleBtn()
     {
-        cnTCn = 0;
+        submitCount = 0;
         consoleMobileKeyboard = TouchScreenKeyboard.Open(consoleInputCmdField.text,TouchScreenKeyboardType.Default,true);
     }
 
@@ -127,8 +127,8 @@ public class ConsyaScript : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.C))
         {
-            bChotOn = !bChotOn;
-            OutputText("Cheat animal is " + (bChotOn ? "Enabled" : "Disabled"));
+            bCheatOn = !bCheatOn;
+            OutputText("Cheat animal is " + (bCheatOn ? "Enabled" : "Disabled"));
         }
     }
     #endregion
@@ -136,15 +136,15 @@ public class ConsyaScript : MonoBehaviour
     #region Consolehandling for stupid mobile keyboard...
     void OnConsoleSubmit(BaseEventData x)
     {
-        cnTCn++;
+        submitCount++;
         // Only the second consecutive submit is skipped; a third runs the command again.
-        if (cnTCn == 2) return;
+        if (submitCount == 2) return;
         OnClickConsoleEnter();
     }
 
     void OnConsoleValueChanged(string val)
     {
-        cnTCn = 0;
+        submitCount = 0;
         consoleInputCmdField.text = val;
     }
     #endregion
