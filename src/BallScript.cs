@@ -37,12 +37,12 @@ public class BallScript : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Branches on whether susH accepts the other object: holes score or foul, anything else only
-	/// plays impact sounds and cushion droop.
+	/// Branches on whether EndsBallRun accepts the other object: holes score or foul, anything else
+	/// only plays impact sounds and cushion droop.
 	/// </summary>
 	private void OnCollisionEnter(Collision c)
 	{
-		if (mSC.susH(c.gameObject))
+		if (mSC.EndsBallRun(c.gameObject))
 		{
 			if (c.gameObject.tag == "Holes")
 			{
@@ -128,9 +128,8 @@ public class BallScript : MonoBehaviour
 					}
 					else
 					{
-						// In the big ball mode the current player (qbi) earns a token instead of a
-						// point.
-						mSC.bigTokenEarned[mSC.qbi] = true;
+						// In the big ball mode the current player earns a token instead of a point.
+						mSC.bigTokenEarned[mSC.curPlayerIndex] = true;
 						mSC.StartCoroutine(mSC.AdvanceBigRush());
 					}
 					MainScript.goAhead = true;
@@ -202,7 +201,7 @@ public class BallScript : MonoBehaviour
 					mSC.trailOn = false;
 					// Level 3, and big ball mode without the player's token, skip moving the
 					// struck ball into the pocket rack.
-					if (mSC.currentLevel != 3 && (!mSC.predatorAndBigBall || mSC.bigTokenEarned[mSC.qbi]))
+					if (mSC.currentLevel != 3 && (!mSC.predatorAndBigBall || mSC.bigTokenEarned[mSC.curPlayerIndex]))
 					{
 						int end_ball_no = MainScript.end_ball_no;
 						if (end_ball_no <= 14)
@@ -274,9 +273,9 @@ public class BallScript : MonoBehaviour
 					}
 					if (mSC.predatorAndBigBall)
 					{
-						// Passes the predator ball back one player if it sits on qbi, wrapping
-						// from -1 to the last player (nPlayers - 1).
-						MainScript.predator.ball = ((MainScript.predator.ball != mSC.qbi) ? MainScript.predator.ball : (mSC.qbi - 1));
+						// Passes the predator ball back one player if it sits on the current player,
+						// wrapping from -1 to the last player (nPlayers - 1).
+						MainScript.predator.ball = ((MainScript.predator.ball != mSC.curPlayerIndex) ? MainScript.predator.ball : (mSC.curPlayerIndex - 1));
 						MainScript.predator.ball = ((MainScript.predator.ball >= 0) ? MainScript.predator.ball : (mSC.nPlayers - 1));
 						mSC.StartCoroutine(mSC.TweenBigBallU("rise"));
 						mSC.stayAtNextPosition();
@@ -350,7 +349,7 @@ public class BallScript : MonoBehaviour
 					thisRigidbody.velocity.magnitude / 80f);
 			}
 
-			if (c.gameObject.layer == 6 && mSC.susH(mSC.cueBallGO) && MainScript.level == 1 &&
+			if (c.gameObject.layer == 6 && mSC.EndsBallRun(mSC.cueBallGO) && MainScript.level == 1 &&
 			    !mSC.bondingBreaking)
 			{
 				mSC.strikePlayerBall_SP.PlayOneShot(

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Cue ball collision hook; it only asks susH about the other object while the table is rotating.
+/// Cue ball collision hook; it only asks EndsBallRun about the other object while the table is
+/// rotating.
 /// </summary>
 public class CueBallScript : MonoBehaviour
 {
@@ -19,7 +20,7 @@ public class CueBallScript : MonoBehaviour
 		if (mSC.isTableRotating)
 		{
 			// The result is ignored, so the call is made only for its effect on MainScript.
-			mSC.susH(c.gameObject);
+			mSC.EndsBallRun(c.gameObject);
 		}
 	}
 

@@ -56,7 +56,7 @@ public partial class MainScript : MonoBehaviour
     public Vector3 startPos;
   }
 
-  internal enum Parda
+  internal enum SCREEN
   {
     MainMenu,
     Customize,

@@ -13,17 +13,17 @@ public partial class MainScript : MonoBehaviour
 {
 	private const string firstMessage = "Oh, so you want to decompile the game? Because you don't have the skill or capability for developing a game? Shame on you. Go ahead, then have a good sleep of disgrace at night knowing that you're earning money from someone else's hard work, you are a stigma on the human race. Go to hell.";
 	
-	private static MainScript bd;
+	private static MainScript instanceValue;
 
 	public static MainScript sInstance
 	{
 		get
 		{
-			return bd;
+			return instanceValue;
 		}
 		private set
 		{
-			bd = value;
+			instanceValue = value;
 		}
 	}
 
@@ -58,12 +58,12 @@ public partial class MainScript : MonoBehaviour
 	internal GAME_MODE gameMode;
 	internal MODE_TYPE modeType;
 
-	public const int T_POOL_GOLA_COUNT = 15, T_CARROM_PUCKS_COUNT = 19, T_HOLES_COUNT = 6;
+	public const int T_POOL_BALLS_COUNT = 15, T_CARROM_PUCKS_COUNT = 19, T_HOLES_COUNT = 6;
 	/// <summary>
 	/// Works out to 15 + 15 - 9 = 21 entries per ball type, which sets the second size of
 	/// ballsTypesArray.
 	/// </summary>
-	private const int T_SB_COUNT = T_POOL_GOLA_COUNT + 15 - 9, T_BALL_TYPES = 3, T_HOLES_CARROM_COUNT = 4;
+	private const int T_SB_COUNT = T_POOL_BALLS_COUNT + 15 - 9, T_BALL_TYPES = 3, T_HOLES_CARROM_COUNT = 4;
 
 	/// <summary>
 	/// Stopper factors sit below 1, so repeatedly multiplying a velocity by them shrinks it toward
@@ -179,9 +179,9 @@ public partial class MainScript : MonoBehaviour
 	private Collider strikerColliderComp;
 	private Renderer strikerShadowRenderer;
 
-	private GameObject golaErrorObj;
-	private Transform golaErrorTrans;
-	private float golaErrorScaleVal;
+	private GameObject ballErrorObj;
+	private Transform ballErrorTrans;
+	private float ballErrorScaleVal;
 
 	/// <summary>
 	/// Sized 3 by 21 (T_BALL_TYPES by T_SB_COUNT). The first index must stay below 3 and the second
@@ -302,7 +302,7 @@ public partial class MainScript : MonoBehaviour
 	/// </summary>
 	private float[] aiAllPossibleHoleAngles = new float[6];	// used in easy to select in best possible target for that hole
 	/// <summary>
-	/// Length 8 is fixed and independent of T_POOL_GOLA_COUNT (15), so an index of 8 or more would
+	/// Length 8 is fixed and independent of T_POOL_BALLS_COUNT (15), so an index of 8 or more would
 	/// throw.
 	/// </summary>
 	private int[] aiBestPossibleHoleNumPerBall = new int[8];	// used in easy
@@ -531,14 +531,14 @@ public partial class MainScript : MonoBehaviour
 	private BALLS[] ballsAssignment = new BALLS[2];
 
 	/// <summary>
-	/// Sized by Parda.Total, so there is one slot per screen value and Parda.Null cannot be used as
+	/// Sized by SCREEN.Total, so there is one slot per screen value and SCREEN.Null cannot be used as
 	/// an index.
 	/// </summary>
-	private GameObject[] screensObjArray = new GameObject[(int)Parda.Total];
+	private GameObject[] screensObjArray = new GameObject[(int)SCREEN.Total];
 	/// <summary>
-	/// Parda.Null marks that no screen is recorded.
+	/// SCREEN.Null marks that no screen is recorded.
 	/// </summary>
-	private Parda curScreen = Parda.MainMenu, prevScreen = Parda.Null, screenToGoAfterMenuAnim = Parda.Null;
+	private SCREEN curScreen = SCREEN.MainMenu, prevScreen = SCREEN.Null, screenToGoAfterMenuAnim = SCREEN.Null;
 
 	public static bool bAnimateGui;
 	public static float btnAnimValue;
@@ -828,14 +828,14 @@ public partial class MainScript : MonoBehaviour
 	internal bool bondingBreaking, isPlaying, trailOn, innerCueMarkerDisabled, isStuckToBall, predatorAndBigBall;
 	internal bool whiteScored, hasBreakBroken, blackCHit, hbptF, isTableRotating, settingUp, testing, bIsOnline, bBallsMoving;
 	internal bool bShotOver = true;
-	internal int playerScored, qbi, currentLevel, hitted_ball_no, old_end_ball_no;
+	internal int playerScored, curPlayerIndex, currentLevel, hitted_ball_no, old_end_ball_no;
 	internal float firstTwoTimer;
 	internal bool[] hitsAfterBigger = new bool[3], bigTokenEarned;
 	internal int[] points;
 	/// <summary>
 	/// The name of a ball that does not count, null for none.
 	/// </summary>
-	internal string ballKostChino;
+	internal string uncountedBallName;
 
 	internal static int gameCondition, score, level, coinBalance, bounceLoCo, end_ball_no;
 	internal static bool pauseOn, whiteBallScored, goAhead;
@@ -886,7 +886,7 @@ public partial class MainScript : MonoBehaviour
 	/// <summary>
 	/// True when g ends a ball's run; a ball of box1 becomes the hit ball.
 	/// </summary>
-	internal bool susH(GameObject g)
+	internal bool EndsBallRun(GameObject g)
 	{
 		int ballNo = Array.FindIndex(box1, b => b.gameObject == g);
 		if (ballNo >= 0)
@@ -898,7 +898,7 @@ public partial class MainScript : MonoBehaviour
 
 	internal void AddPoint()
 	{
-		points[qbi]++;
+		points[curPlayerIndex]++;
 	}
 
 	internal void LostGame()
@@ -914,7 +914,7 @@ public partial class MainScript : MonoBehaviour
 
 	internal static void TurnOffRendOrCol()
 	{
-		bd.ShowCue(false);
+		instanceValue.ShowCue(false);
 	}
 
 	private void ShowCue(bool show)
@@ -925,11 +925,11 @@ public partial class MainScript : MonoBehaviour
 
 	internal static void StopSounds()
 	{
-		foreach (AudioSource source in bd.uiAS)
+		foreach (AudioSource source in instanceValue.uiAS)
 		{
 			source.Stop();
 		}
-		bd.inType.Stop();
+		instanceValue.inType.Stop();
 	}
 
 	internal IEnumerator RecycleBalls(GameObject ball, Vector3 pos, float delay, bool removeBall = false)
@@ -969,8 +969,8 @@ public partial class MainScript : MonoBehaviour
 	internal IEnumerator AdvanceBigRush()
 	{
 		yield return new WaitForSeconds(AFTER_POT_DELAY);
-		bigTokenEarned[qbi] = false;
-		qbi = (qbi + 1) % nPlayers;
+		bigTokenEarned[curPlayerIndex] = false;
+		curPlayerIndex = (curPlayerIndex + 1) % nPlayers;
 	}
 
 	internal void incOneBallAgainNormal()

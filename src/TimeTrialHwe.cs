@@ -91,9 +91,9 @@ public class TimeTrialHwe
             OnCueBallEnterHole();
         else
         {
-            // A ball counts only when ballKostChino is null or differs from that ball's entry.
+            // A ball counts only when uncountedBallName is null or differs from that ball's entry.
             // Every 15th counted ball resets the rack count and extends the streak.
-            if (mSC.ballKostChino == null || mSC.ballKostChino != mSC.nameBalls[ballName])
+            if (mSC.uncountedBallName == null || mSC.uncountedBallName != mSC.nameBalls[ballName])
             {
                 currentRackNum++;
                 if (currentRackNum >= 15)
@@ -111,7 +111,7 @@ public class TimeTrialHwe
         if (ballName != 0)
         {
             // The carrom variant shifts the nameBalls index down by one and uses a rack of 9.
-            if (mSC.ballKostChino == null || mSC.ballKostChino != mSC.nameBalls[ballName - 1])
+            if (mSC.uncountedBallName == null || mSC.uncountedBallName != mSC.nameBalls[ballName - 1])
             {
                 currentRackNum++;
                 if (currentRackNum >= 9)

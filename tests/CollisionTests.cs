@@ -71,7 +71,7 @@ public class CollisionTests : SceneTest
         Assert.Equal(2f, Ball(3).transform.localScale.x);
         Program.Steps(11);
         Assert.False(mSC.bigTokenEarned[0]);
-        Assert.Equal(1, mSC.qbi);
+        Assert.Equal(1, mSC.curPlayerIndex);
     }
 
     [Fact]

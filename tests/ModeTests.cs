@@ -59,7 +59,7 @@ public class TimeTrialTests : SceneTest
     public void EachFullRackOfCountedBallsExtendsTheStreak(GAME_MODE game, int rack, int notCounted)
     {
         mSC.gameMode = game;
-        mSC.ballKostChino = "Ball1";
+        mSC.uncountedBallName = "Ball1";
         TimeTrialHwe.instance.OnBallHit();
         Pocket(mSC.cueBallGO);
         for (int i = 0; i < rack; i++)
