@@ -21,8 +21,7 @@ public class BallScript : MonoBehaviour
 	private void Start()
 	{
 		mSC = MainScript.sInstance;
-		var thisTransform = transform;
-		this.thisTransform = thisTransform;
+		thisTransform = transform;
 		thisRigidbody = GetComponent<Rigidbody>();
 		prevPos = thisTransform.position;
 		innerTrans = thisTransform.GetChild(0);
@@ -203,13 +202,11 @@ public class BallScript : MonoBehaviour
 					// struck ball into the pocket rack.
 					if (mSC.currentLevel != 3 && (!mSC.predatorAndBigBall || mSC.bigTokenEarned[mSC.curPlayerIndex]))
 					{
-						int end_ball_no = MainScript.end_ball_no;
-						if (end_ball_no <= 14)
+						if (MainScript.end_ball_no <= 14)
 						{
-							int level = MainScript.level;
 							// On levels 2 to 4 before the break, a ball whose renderer is off is
 							// not racked.
-							if (level < 2 || level > 4 || mSC.hasBreakBroken || GetComponent<MeshRenderer>().enabled)
+							if (MainScript.level < 2 || MainScript.level > 4 || mSC.hasBreakBroken || GetComponent<MeshRenderer>().enabled)
 							{
 								MainScript.end_ball_no++;
 								mSC.box1[mSC.hitted_ball_no].old_number = mSC.old_end_ball_no;

@@ -21,14 +21,13 @@ public class SnakeBody : MonoBehaviour
         Vector3 startPosition = transform.position;
         Quaternion startRotation = transform.rotation;
         float sampleLapsed = 0;
-        float SAMPLE_RATE = 0.15f;
 
-        while (sampleLapsed < SAMPLE_RATE)
+        while (sampleLapsed < SnakeHead.SAMPLE_RATE)
         {
             sampleLapsed += Time.deltaTime;
             // On the last frame the factor can pass 1 (with 0.1 s frames it goes 0.67 and then
             // 1.33), and Lerp clamps it, so the segment ends exactly on the goal pose.
-            float lerpFactor = sampleLapsed / SAMPLE_RATE;
+            float lerpFactor = sampleLapsed / SnakeHead.SAMPLE_RATE;
 
             transform.position = Vector3.Lerp(startPosition, position, lerpFactor);
             transform.rotation = Quaternion.Lerp(startRotation, rotation, lerpFactor);

@@ -4,7 +4,6 @@
  * a streak bonus, and the game is lost when time runs out. Pot events grow the streak bonus, and
  * OnBallStand resets the streak count.
  */
-using MKey;
 using System;
 using UnityEngine;
 
@@ -44,9 +43,8 @@ public class TimeTrialHwe
                 if (scoreMultiplier > 4f)
                     scoreMultiplier = 4f;
 
-                float mTempTime2 = scoreMultiplier - 1f;
                 // A multiplier of 2.3 displays as "Score X130".
-                int roundedM = (int)Mathf.Round(mTempTime2 * 100f);
+                int roundedM = (int)Mathf.Round((scoreMultiplier - 1f) * 100f);
                 mSC.mGUI.txtTimeTrialScoreMultiplier.text = "Score X" + roundedM.ToString();
                 mSC.mGUI.grpTimeTrialScoreMultiplier.SetActive(true);
 
