@@ -3,7 +3,6 @@
  * ball-number toggle acts: MatrixModeUpdate shows the ball numbers while it is set and hides them
  * while it is not. The others do nothing.
  */
-using MKey;
 using UnityEngine;
 
 public class MatrixHwe

@@ -1,6 +1,6 @@
 // Stand-ins for the outside packages that the game's scripts name and no registry serves: the ads
-// SDK (GoogleMobileAds.Api, GoogleMobileAds.Ump.Api), the billing API (UnityEngine.Purchasing),
-// MKey, and the BlurOptimized image effect. Nothing in them is called; each namespace holds one
+// SDK (GoogleMobileAds.Api, GoogleMobileAds.Ump.Api), the billing API (UnityEngine.Purchasing)
+// and the BlurOptimized image effect. Nothing in them is called; each namespace holds one
 // internal marker only because a namespace with no type is not visible from another assembly.
 using UnityEngine;
 
@@ -19,13 +19,6 @@ namespace GoogleMobileAds.Ump.Api
 }
 
 namespace UnityEngine.Purchasing
-{
-    internal static class NamespaceMarker
-    {
-    }
-}
-
-namespace MKey
 {
     internal static class NamespaceMarker
     {
