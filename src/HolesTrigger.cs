@@ -27,16 +27,16 @@ public class HolesTrigger : MonoBehaviour
 		{
 			if (mSC.gameMode == GAME_MODE.CARROM)
 			{
-				TimeTrialHwe.instance.OnEnterHolesTriggerCarrom(ballNum);
+				TimeTrialMode.instance.OnEnterHolesTriggerCarrom(ballNum);
 			}
 			else
 			{
-				TimeTrialHwe.instance.OnEnterHolesTrigger(ballNum);
+				TimeTrialMode.instance.OnEnterHolesTrigger(ballNum);
 			}
 		}
 		else if (mSC.modeType == MODE_TYPE.MATRIX)
 		{
-			MatrixHwe.instance.OnEnterHolesTrigger(ballNum);
+			MatrixMode.instance.OnEnterHolesTrigger(ballNum);
 		}
 	}
 }

@@ -867,19 +867,19 @@ public partial class MainScript : MonoBehaviour
 		sInstance = this;
 		points = new int[nPlayers];
 		bigTokenEarned = new bool[nPlayers];
-		new TimeTrialHwe(this);
-		new MatrixHwe(this);
+		new TimeTrialMode(this);
+		new MatrixMode(this);
 	}
 
 	private void Update()
 	{
 		if (modeType == MODE_TYPE.TIME_TRIAL)
 		{
-			TimeTrialHwe.instance.TimeTrialUpdate();
+			TimeTrialMode.instance.TimeTrialUpdate();
 		}
 		else if (modeType == MODE_TYPE.MATRIX)
 		{
-			MatrixHwe.instance.MatrixModeUpdate();
+			MatrixMode.instance.MatrixModeUpdate();
 		}
 	}
 

@@ -21,7 +21,7 @@ public class TimeTrialTests : SceneTest
     public void FirstHitStartsTheClockAndShowsTheMultiplier()
     {
         Assert.False(Panel.activeSelf);
-        TimeTrialHwe.instance.OnBallHit();
+        TimeTrialMode.instance.OnBallHit();
         Assert.True(Panel.activeSelf);
         Seconds(10);
         Assert.Equal("Score X130", Multiplier);
@@ -30,7 +30,7 @@ public class TimeTrialTests : SceneTest
     [Fact]
     public void BackToBackPotsRaiseTheMultiplierUpTo4()
     {
-        TimeTrialHwe.instance.OnBallHit();
+        TimeTrialMode.instance.OnBallHit();
         for (int i = 0; i < 3; i++)
             Pocket(mSC.cueBallGO);
         Seconds(10);
@@ -45,7 +45,7 @@ public class TimeTrialTests : SceneTest
     public void TheGameIsLostOnTheFirstWholeSecondPast240()
     {
         mSC.isPlaying = true;
-        TimeTrialHwe.instance.OnBallHit();
+        TimeTrialMode.instance.OnBallHit();
         Seconds(240);
         Assert.True(mSC.isPlaying);
         Seconds(1);
@@ -60,7 +60,7 @@ public class TimeTrialTests : SceneTest
     {
         mSC.gameMode = game;
         mSC.uncountedBallName = "Ball1";
-        TimeTrialHwe.instance.OnBallHit();
+        TimeTrialMode.instance.OnBallHit();
         Pocket(mSC.cueBallGO);
         for (int i = 0; i < rack; i++)
             Pocket(Ball(notCounted).gameObject);
@@ -76,7 +76,7 @@ public class TimeTrialTests : SceneTest
     [Fact]
     public void PanelHidesWhenOnline()
     {
-        TimeTrialHwe.instance.OnBallHit();
+        TimeTrialMode.instance.OnBallHit();
         Seconds(1);
         Assert.True(Panel.activeSelf);
         mSC.bIsOnline = true;
@@ -90,9 +90,9 @@ public class TimeTrialTests : SceneTest
         GameObject.Find("hole2").GetComponent<HolesTrigger>().onlyForSound = true;
         Pocket(Ball(3).gameObject, "hole2");
         Pocket(mSC.cueRB.gameObject);
-        Assert.Equal(0, Field<int>(TimeTrialHwe.instance, "currentRackNum"));
+        Assert.Equal(0, Field<int>(TimeTrialMode.instance, "currentRackNum"));
         Pocket(Ball(3).gameObject);
-        Assert.Equal(1, Field<int>(TimeTrialHwe.instance, "currentRackNum"));
+        Assert.Equal(1, Field<int>(TimeTrialMode.instance, "currentRackNum"));
     }
 }
 
@@ -103,18 +103,18 @@ public class MatrixTests : SceneTest
     {
         mSC.modeType = MODE_TYPE.MATRIX;
         GameObject numbers = mSC.matrixBallNumsParent;
-        MatrixHwe.instance.MatrixBallNumBtnPointer(false);
+        MatrixMode.instance.MatrixBallNumBtnPointer(false);
         Program.Steps(1);
         Assert.False(numbers.activeSelf);
         mSC.bBallsMoving = true;
-        MatrixHwe.instance.MatrixBallNumBtnPointer(true);
+        MatrixMode.instance.MatrixBallNumBtnPointer(true);
         mSC.bBallsMoving = false;
         mSC.bShotOver = false;
-        MatrixHwe.instance.MatrixBallNumBtnPointer(true);
+        MatrixMode.instance.MatrixBallNumBtnPointer(true);
         Program.Steps(1);
         Assert.False(numbers.activeSelf);
         mSC.bShotOver = true;
-        MatrixHwe.instance.MatrixBallNumBtnPointer(true);
+        MatrixMode.instance.MatrixBallNumBtnPointer(true);
         Program.Steps(1);
         Assert.True(numbers.activeSelf);
     }

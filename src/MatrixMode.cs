@@ -5,16 +5,16 @@
  */
 using UnityEngine;
 
-public class MatrixHwe
+public class MatrixMode
 {
     private const int DEFAULT_LIVES = 1;
     private int[] ballsPottedArray = new int[16];
     private bool bShowMatrixBallUiNums = true;
     private MainScript mSC;
     internal int livesLeft { get; private set; }
-    public static MatrixHwe instance { get; private set; }
+    public static MatrixMode instance { get; private set; }
 
-    internal MatrixHwe(MainScript mSC)
+    internal MatrixMode(MainScript mSC)
     {
         instance = this;
         this.mSC = mSC;

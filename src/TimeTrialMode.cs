@@ -7,7 +7,7 @@
 using System;
 using UnityEngine;
 
-public class TimeTrialHwe
+public class TimeTrialMode
 {
     internal const int TOTAL_TIME = 240;
     private int currentTime;
@@ -18,9 +18,9 @@ public class TimeTrialHwe
     private int gameStartTime;
     private int currentRackNum;
     private MainScript mSC;
-    public static TimeTrialHwe instance { get; private set; }
+    public static TimeTrialMode instance { get; private set; }
 
-    internal TimeTrialHwe(MainScript mSC)
+    internal TimeTrialMode(MainScript mSC)
     {
         instance = this;
         this.mSC = mSC;
