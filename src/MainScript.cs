@@ -298,9 +298,9 @@ public partial class MainScript : MonoBehaviour
 	private float aisaAngleCheckForShot;
 
 	/// <summary>
-	/// Length 6 matches T_HOLES_COUNT, giving one angle per pocket.
+	/// One angle per pocket.
 	/// </summary>
-	private float[] aiAllPossibleHoleAngles = new float[6];	// used in easy to select in best possible target for that hole
+	private float[] aiAllPossibleHoleAngles = new float[T_HOLES_COUNT];	// used in easy to select in best possible target for that hole
 	/// <summary>
 	/// Length 8 is fixed and independent of T_POOL_BALLS_COUNT (15), so an index of 8 or more would
 	/// throw.

@@ -94,7 +94,7 @@ public class TimeTrialMode
             if (mSC.uncountedBallName == null || mSC.uncountedBallName != mSC.nameBalls[ballName])
             {
                 currentRackNum++;
-                if (currentRackNum >= 15)
+                if (currentRackNum >= MainScript.T_POOL_BALLS_COUNT)
                 {
                     currentRackNum = 0;
                     backToBackPots++;
